@@ -10,7 +10,7 @@ state=${3:-${TMPDIR:-/tmp}/cwfreak-stand-in}
 here=$(cd "$(dirname "$0")" && pwd)
 mkdir -p "$state"
 cd "$state"
-openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 30 -subj "/CN=CW Freak stand-in CA" \
+openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 30 -subj "/CN=CW Freak stand-in CA $(date +%s%N)" \
   -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
 openssl req -newkey rsa:2048 -nodes -keyout server.key -out server.csr -subj "/CN=www.ranking-host.example" 2>/dev/null
 printf 'subjectAltName=DNS:www.ranking-host.example,DNS:www.calvotor.example,DNS:updates.example\nextendedKeyUsage=serverAuth\n' > ext.cnf

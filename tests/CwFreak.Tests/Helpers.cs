@@ -116,15 +116,16 @@ namespace CwFreak.Tests
 
         /// <summary>
         /// When a window whose type name ends with typeName is shown (a modal dialog, say), runs handle
-        /// on it once. Each call has its own timer, so a dialog opened from a handler is caught too.
+        /// on it once, when ready says the window has done loading. Each call has its own timer, so a
+        /// dialog opened from a handler is caught too.
         /// </summary>
-        public static void OnDialog(string typeName, Action<Form> handle)
+        public static void OnDialog(string typeName, Action<Form> handle, Func<Form, bool> ready = null)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += (sender, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.EndsWith(typeName));
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.EndsWith(typeName) && (ready == null || ready(f)));
                 if (form != null)
                 {
                     timer.Dispose();
