@@ -17,16 +17,11 @@ namespace CwFreak.Tests
             int ms = cw_gen.GenerateCW("DE JA1ABC", 700.0, 20, 0.5);
             Assert.Equal(93 * 60, ms);
 
-            Stream wav = UI.Get<SoundPlayer>(cw_gen, "player").Stream;
-            BinaryReader reader = new BinaryReader(wav);
-            wav.Position = 24;
-            int rate = reader.ReadInt32();
-            wav.Position = 44;
+            // The WAV that the player plays, copied whole since the player reads the same stream.
+            byte[] wav = ((MemoryStream)UI.Get<SoundPlayer>(cw_gen, "player").Stream).ToArray();
+            int rate = BitConverter.ToInt32(wav, 24);
             short[] samples = new short[(wav.Length - 44) / 2];
-            for (int i = 0; i < samples.Length; i++)
-            {
-                samples[i] = reader.ReadInt16();
-            }
+            Buffer.BlockCopy(wav, 44, samples, 0, samples.Length * 2);
             Assert.Equal(93 * 60, samples.Length * 1000 / rate);
 
             // Runs of tone and silence, in dot lengths: D = dash dot dot, E = dot, a word gap, then J ...

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Web;
 using System.Windows.Forms;
@@ -227,7 +228,10 @@ namespace CwFreak.Tests
             UI.Pump(() => updater.IsDisposed);
             Assert.Equal("Network Connection Error", message());
 
-            WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
+            // A proxy that takes the connection and never answers keeps the download going until Cancel.
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
             File.WriteAllText("readme.txt", "old readme");
             updater = new CwFreakUpdate.FormMain();
             updater.Show();
@@ -235,6 +239,7 @@ namespace CwFreak.Tests
             Assert.True(updater.IsDisposed);
             DateTime until = DateTime.Now.AddSeconds(1);
             UI.Pump(() => DateTime.Now > until);
+            silent.Stop();
             Assert.Equal("old readme", File.ReadAllText("readme.txt"));
             Assert.False(File.Exists("CW_Freak_NET.exe"));
         }
