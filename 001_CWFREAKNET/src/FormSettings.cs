@@ -225,6 +225,9 @@ namespace CW_FREAK_NET
 
 		private void FormOptions_Load(object sender, System.EventArgs e)
 		{
+			// Activated is not raised where no window manager activates the dialog (Mono under
+			// Xvfb), so the stored settings are also put into the controls here.
+			getSettings();
 		}
 
 		private void buttonSave_Click(object sender, System.EventArgs e)

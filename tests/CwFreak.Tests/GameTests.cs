@@ -211,8 +211,10 @@ namespace CwFreak.Tests
             WriteIni(s => { s.my_callsign = CALL; });
             FormMain form = StartMain();
             bool saved_shown = false;
+            string shown_call = null;
             UI.OnDialog("FormSettings", settings =>
             {
+                shown_call = UI.Get<TextBox>(settings, "textBoxMyCall").Text;
                 UI.Get<NumericUpDown>(settings, "numericUpDownWpmA").Value = 40;
                 UI.Get<RadioButton>(settings, "radioButtonPracticeB").Checked = true;
                 UI.OnDialog("FormSettingSaved", saved => { saved_shown = true; saved.Close(); });
@@ -221,6 +223,8 @@ namespace CwFreak.Tests
             UI.Menu(form, "settingsToolStripMenuItem");
 
             Assert.True(saved_shown);
+            Assert.Equal(CALL, shown_call);
+            Assert.Equal(CALL, ReadIni().my_callsign);
             Assert.Equal(40, ReadIni().practiceA_speed);
             Assert.Equal(2, ReadIni().mode);
             Assert.Equal(40, UI.Get<NumericUpDown>(form, "numericUpDownWpmA").Value);
@@ -228,13 +232,16 @@ namespace CwFreak.Tests
 
             // Reset puts the defaults into the window; Cancel leaves the file as it was.
             decimal reset_speed = 0;
+            shown_call = null;
             UI.OnDialog("FormSettings", settings =>
             {
+                shown_call = UI.Get<TextBox>(settings, "textBoxMyCall").Text;
                 UI.Click(settings, "buttonReset");
                 reset_speed = UI.Get<NumericUpDown>(settings, "numericUpDownWpmA").Value;
                 UI.Click(settings, "buttonCancel");
             });
             UI.Menu(form, "settingsToolStripMenuItem");
+            Assert.Equal(CALL, shown_call);
             Assert.Equal(25, reset_speed);
             Assert.Equal(40, ReadIni().practiceA_speed);
         }
