@@ -25,6 +25,11 @@ namespace CwFreak.Tests
         public NetworkTests()
         {
             WriteIni(s => { s.my_callsign = call; });
+            // The libraries beside the programs, as in an installed folder, so that the programs started here run.
+            foreach (string dll in Directory.GetFiles(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "*.dll"))
+            {
+                File.Copy(dll, Path.GetFileName(dll));
+            }
         }
 
         public override void Dispose()
