@@ -1307,8 +1307,6 @@ namespace CW_FREAK_NET
 			this.buttonStop.Enabled = true;
 			
 			textBoxInputCall.Text = "";
-			// This assumes arrayListCallData is not empty. Next(0, 0) returns 0 and indexing the
-			// empty list would throw.
 			true_callsign = getRandomCallsignFromCallData();
 			qso_frqency   = getRandomFrequency();
 			qso_volume    = getVolume();
@@ -1380,7 +1378,7 @@ namespace CW_FREAK_NET
 			bool flag_alltime = false;
 			
 			// remove "DE " from true_callsign
-			if((true_callsign[0] == 'D')&&(true_callsign[1] == 'E')&&(true_callsign[2] == ' '))
+			if(true_callsign.StartsWith("DE "))
 			{
 				// true_callsign is changed in place, so the log, the oxoxox row and the score
 				// length below all use the callsign without the prefix.
@@ -1636,6 +1634,7 @@ namespace CW_FREAK_NET
 				{
 					this.labelSuddenDeath.Visible = false;
 					flag_game_end = true;
+					set_suddenDeath(true);
 					cw_gen.GenerateCW(".", 1000.0, wpm, getVolume());
 					// Practice B has no score, so -1 is passed to the score sheet.
 					total_score = -1;
@@ -2123,6 +2122,13 @@ namespace CW_FREAK_NET
 						}
 					}
 					sr.Close();
+					// A file with no line leaves nothing to play, so the built-in list is read
+					// as after a failed read.
+					if(arrayListCallData.Count == 0)
+					{
+						this.readOfficialSpc();
+						return;
+					}
 				
 					this.officialToolStripMenuItem.Enabled = true;
 					this.externalSpcToolStripMenuItem.Enabled = false;
@@ -3349,6 +3355,7 @@ namespace CW_FREAK_NET
 			}
 			form_send_score.form_main = this;
 			form_send_score.ShowDialog();
+			form_send_score.Dispose();
 		}
 
 		private void networkRankingToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -3356,6 +3363,7 @@ namespace CW_FREAK_NET
 			FormNetworkRanking form = new FormNetworkRanking("M", this.setting);
 			form.form_main = this;
 			form.ShowDialog();
+			form.Dispose();
 		}
 
 		private void radioButtonPracticeA_CheckedChanged(object sender, System.EventArgs e)

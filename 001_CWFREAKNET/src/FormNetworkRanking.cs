@@ -139,22 +139,25 @@ namespace CW_FREAK_NET
 				// Forces TLS 1.2 process-wide before the request is made.
 				ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 				HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(ranking_url);
-				HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-
-				// The response is decoded as EUC-JP; any other encoding would garble non-ASCII
-				// text.
-				Encoding enc = Encoding.GetEncoding("euc-jp");
-				StreamReader read_stream = new StreamReader(webResponse.GetResponseStream(), enc);
-
-				string line;
-				while ((line = read_stream.ReadLine()) != null)
+				// The response and its reader are closed also when reading throws partway.
+				using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
 				{
-					this.received_string_buf = line;
-					received_csv_list.Add(this.received_string_buf);
-				}
-				System.Windows.Forms.Application.DoEvents();
+					// The response is decoded as EUC-JP; any other encoding would garble non-ASCII
+					// text.
+					Encoding enc = Encoding.GetEncoding("euc-jp");
+					using (StreamReader read_stream = new StreamReader(webResponse.GetResponseStream(), enc))
+					{
+						string line;
+						while ((line = read_stream.ReadLine()) != null)
+						{
+							this.received_string_buf = line;
+							received_csv_list.Add(this.received_string_buf);
+						}
+						System.Windows.Forms.Application.DoEvents();
 
-				read_stream.Close();
+						read_stream.Close();
+					}
+				}
 
 				// The list box is cleared only after the whole response has been read, so a failed
 				// download leaves the previous rows visible.

@@ -145,13 +145,15 @@ namespace CW_FREAK_NET
         }
 
         /// <summary>
-        /// Any key that reaches KeyDown closes the form, not only Esc. KeyDown fires before
-        /// KeyPress, so the Esc branch in buttonClose_KeyPress is reached only for keys that get
-        /// past this handler.
+        /// Only Esc closes the form here, so other keys, such as Alt+S for the screenshot, work
+        /// while Close has the focus.
         /// </summary>
         private void buttonClose_KeyDown(object sender, KeyEventArgs e)
         {
-            this.Close();
+            if (e.KeyCode == Keys.Escape)
+            {
+                this.Close();
+            }
         }
 
         private void buttonScreanShot_Click(object sender, EventArgs e)

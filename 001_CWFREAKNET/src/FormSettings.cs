@@ -215,9 +215,8 @@ namespace CW_FREAK_NET
 		private void FormOptions_Activated(object sender, System.EventArgs e)
 		{
 			// Activated fires every time the form regains focus, including after the
-			// FormSettingSaved dialog closes, so the controls are reloaded from setting each time
-			// and any unsaved edit is replaced by the stored value.
-			getSettings();							// 設定をコンポーネントに代入
+			// FormSettingSaved dialog closes. The controls are filled in Load, when the dialog is
+			// shown, so an unsaved edit stays when the user comes back to the form.
 
 			/* [Cancel] ボタンにフォーカス */
 			this.ActiveControl = buttonCancel;		
@@ -225,9 +224,7 @@ namespace CW_FREAK_NET
 
 		private void FormOptions_Load(object sender, System.EventArgs e)
 		{
-			// Activated is not raised where no window manager activates the dialog (Mono under
-			// Xvfb), so the stored settings are also put into the controls here.
-			getSettings();
+			getSettings();							// 設定をコンポーネントに代入
 		}
 
 		private void buttonSave_Click(object sender, System.EventArgs e)

@@ -42,12 +42,11 @@ namespace CW_FREAK_NET
             try
             {
                 HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create("http://updates.example/cgi/cw_freak_net/Latest/CwFreakUpdate.exe");
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-                Stream read_stream = webResponse.GetResponseStream();
-                FileStream fs = new FileStream("CwFreakUpdate.exe", FileMode.Create);
-                read_stream.CopyTo(fs);
-                fs.Close();
-                read_stream.Close();
+                using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
+                using (FileStream fs = new FileStream("CwFreakUpdate.exe", FileMode.Create))
+                {
+                    webResponse.GetResponseStream().CopyTo(fs);
+                }
             }
             catch
             {

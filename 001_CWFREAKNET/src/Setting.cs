@@ -62,11 +62,11 @@ namespace CW_FREAK_NET
 			try
 			{
 				HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create("http://updates.example/cgi/cw_freak_net/Latest/version.txt");
-				HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-				StreamReader read_stream = new StreamReader(webResponse.GetResponseStream());
-				string latest = read_stream.ReadToEnd();
-				read_stream.Close();
-				return new Version(latest.Trim()) > new Version(GetVersion());
+				using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
+				using (StreamReader read_stream = new StreamReader(webResponse.GetResponseStream()))
+				{
+					return new Version(read_stream.ReadToEnd().Trim()) > new Version(GetVersion());
+				}
 			}
 			catch
 			{

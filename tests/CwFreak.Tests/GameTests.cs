@@ -158,8 +158,13 @@ namespace CwFreak.Tests
         [Fact]
         public void CompetitionGoesOnInSuddenDeathWhileEveryAnswerIsGreat()
         {
-            WriteIni(s => { s.my_callsign = CALL; s.mode = 3; s.flag_add_de = false; });
+            // A Practice B game that ends with a Terrible answer comes first.
+            WriteIni(s => { s.my_callsign = CALL; s.mode = 2; s.practiceB_max_QSOs = 1; s.flag_add_de = false; });
             FormMain form = StartMain();
+            UI.OnDialog("FormScoreSheet", sheet => sheet.Close());
+            UI.Click(form, "buttonGo");
+            Answer(form, "", true);
+            UI.Get<RadioButton>(form, "radioButtonCompetition").Checked = true;
             bool sheet_shown = false;
             UI.OnDialog("FormScoreSheet", sheet => { sheet_shown = true; sheet.Close(); });
 
@@ -183,7 +188,7 @@ namespace CwFreak.Tests
         public void ExternalSpcIsPlayedWithoutScoresUntilOfficialIsChosenAgain()
         {
             File.WriteAllLines("test.spc", new[] { "ZZ9ZZ some comment", "ZZ8ZZ" });
-            WriteIni(s => { s.my_callsign = CALL; s.mode = 3; });
+            WriteIni(s => { s.my_callsign = CALL; s.mode = 3; s.flag_add_de = false; });
             FormMain form = StartMain();
             OpenFileDialog dialog = UI.Get<OpenFileDialog>(form, "openFileDialog");
             UI.OnDialog("DialogForm", d =>
@@ -203,6 +208,20 @@ namespace CwFreak.Tests
             UI.Menu(form, "officialToolStripMenuItem");
             Assert.Equal("Official", UI.Get<Label>(form, "labelSpcFileName").Text);
             Assert.Equal("0", UI.Get<Label>(form, "labelScore").Text);
+
+            // A blank line is answered like any other entry; an empty list leaves the built-in one in use.
+            File.WriteAllLines("blank.spc", new[] { "" });
+            UI.Call(form, "readExternalCallsignDataList", Path.Combine(folder, "blank.spc"));
+            UI.Click(form, "buttonGo");
+            Answer(form, "");
+            Assert.Equal("Great!!", Evaluation(form));
+            UI.Click(form, "buttonStop");
+            File.WriteAllText("empty.spc", "");
+            UI.Call(form, "readExternalCallsignDataList", Path.Combine(folder, "empty.spc"));
+            Assert.Equal("Official", UI.Get<Label>(form, "labelSpcFileName").Text);
+            UI.Click(form, "buttonGo");
+            Assert.NotEqual("", TrueCall(form));
+            UI.Click(form, "buttonStop");
         }
 
         [Fact]
@@ -217,6 +236,8 @@ namespace CwFreak.Tests
                 shown_call = UI.Get<TextBox>(settings, "textBoxMyCall").Text;
                 UI.Get<NumericUpDown>(settings, "numericUpDownWpmA").Value = 40;
                 UI.Get<RadioButton>(settings, "radioButtonPracticeB").Checked = true;
+                // Edits are kept when the window is left and activated again before Save.
+                UI.Call(settings, "OnActivated", EventArgs.Empty);
                 UI.OnDialog("FormSettingSaved", saved => { saved_shown = true; saved.Close(); });
                 UI.Click(settings, "buttonSave");
             });
