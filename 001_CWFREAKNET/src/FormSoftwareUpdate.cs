@@ -41,7 +41,7 @@ namespace CW_FREAK_NET
 
             try
             {
-                HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create("http://updates.example/cgi/cw_freak_net/Latest/CwFreakUpdate.exe");
+                HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create("https://updates.example/cgi/cw_freak_net/Latest/CwFreakUpdate.exe");
                 using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
                 using (FileStream fs = new FileStream("CwFreakUpdate.exe", FileMode.Create))
                 {

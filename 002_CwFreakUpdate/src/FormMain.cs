@@ -31,7 +31,7 @@ namespace CwFreakUpdate {
             this.timerTimeout.Interval = TIMEOUT_TIME_ms ;
 
             // 実行ファイルの最新Verダウンロード開始
-            downloadLatestVersionExe("CW_Freak_NET.tmp", "http://updates.example/cgi/cw_freak_net/Latest/CW_Freak_NET.tmp");
+            downloadLatestVersionExe("CW_Freak_NET.tmp", "https://updates.example/cgi/cw_freak_net/Latest/CW_Freak_NET.tmp");
 
         }
 
@@ -95,6 +95,7 @@ namespace CwFreakUpdate {
                     "Error");
 
                 Close();
+                return;
             }
 
             // CrLf を、Lfから CrLfに変換
@@ -113,6 +114,7 @@ namespace CwFreakUpdate {
                     "Error");
 
                 Close();
+                return;
             }
 
             /////////////////////// ダウンロード 終了処理
@@ -188,6 +190,11 @@ namespace CwFreakUpdate {
                     MessageBox.Show( "Update Error.." , "Error" );
                 }
             } catch {
+                // 新しい CW_Freak_NET.exe を置けなかった場合は CW_Freak_NET.exe.old を戻す
+                if (!File.Exists("CW_Freak_NET.exe") && File.Exists("CW_Freak_NET.exe.old")) {
+                    File.Move("CW_Freak_NET.exe.old", "CW_Freak_NET.exe");
+                }
+
                 // エラーポップアップウィンドウ
                 MessageBox.Show("File Accsess Error..", 
                     "Error");
@@ -202,7 +209,7 @@ namespace CwFreakUpdate {
             this.progressBarUpdate.Value = e.ProgressPercentage;
 
             // ダウンロードが開始したら接続タイマー停止
-            if (e.ProgressPercentage > 0) {
+            if (e.BytesReceived > 0) {
                 // タイマー停止
                 this.timerTimeout.Enabled = false;
             }
@@ -242,10 +249,11 @@ namespace CwFreakUpdate {
                     "Error");
 
                 Close();
+                return;
             }
 
             // readmeファイルのダウンロード
-            downloadLatestVersionReadme("readme.txt", "http://updates.example/cgi/cw_freak_net/Latest/readme.txt");
+            downloadLatestVersionReadme("readme.txt", "https://updates.example/cgi/cw_freak_net/Latest/readme.txt");
 
         }
 

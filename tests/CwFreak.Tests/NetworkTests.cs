@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -221,6 +222,42 @@ namespace CwFreak.Tests
             Assert.Equal("old readme", File.ReadAllText("readme.txt.old"));
             Assert.Equal(File.ReadAllText(Path.Combine(latest, "readme.txt")).Replace("\n", "\r\n"), File.ReadAllText("readme.txt"));
             UI.Pump(() => KillStarted("CW_Freak_NET.exe"));
+        }
+
+        [Fact]
+        public void UpdaterStopsAndKeepsTheProgramWhenTheReadmeCannotBeFetched()
+        {
+            File.WriteAllText("CW_Freak_NET.exe", "old program");
+            string readme = Path.Combine(latest, "readme.txt");
+            File.Move(readme, readme + ".away");
+            List<string> messages = new List<string>();
+            using (Timer boxes = new Timer())
+            {
+                boxes.Interval = 50;
+                boxes.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName.EndsWith("MessageBoxForm")).ToArray())
+                    {
+                        messages.Add(UI.Get<string>(box, "msgbox_text"));
+                        box.Close();
+                    }
+                };
+                boxes.Start();
+                try
+                {
+                    CwFreakUpdate.FormMain updater = new CwFreakUpdate.FormMain();
+                    updater.Show();
+                    UI.Pump(() => updater.IsDisposed);
+                }
+                finally
+                {
+                    File.Move(readme + ".away", readme);
+                    KillStarted("CW_Freak_NET.exe");
+                }
+            }
+
+            Assert.Equal(new[] { "Network Connection Error" }, messages);
+            Assert.Equal("old program", File.ReadAllText("CW_Freak_NET.exe"));
         }
 
         [Fact]
