@@ -712,7 +712,7 @@ namespace CW_FREAK_NET
 			this.numericUpDownWpmB.TabIndex = 20;
 			this.numericUpDownWpmB.TabStop = false;
 			this.numericUpDownWpmB.Value = new System.Decimal(new int[] {
-																			QSO_COUNT_COMPETITION,
+																			25,
 																		     0,
 																			 0,
 																			 0});
@@ -769,7 +769,7 @@ namespace CW_FREAK_NET
 			this.numericUpDownWpmA.TabIndex = 22;
 			this.numericUpDownWpmA.TabStop = false;
 			this.numericUpDownWpmA.Value = new System.Decimal(new int[] {
-																			QSO_COUNT_COMPETITION,
+																			25,
 																			0,
 																			0,
 																			0});
@@ -908,7 +908,7 @@ namespace CW_FREAK_NET
 			this.buttonExit.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.buttonExit.Location = new System.Drawing.Point(33, 289);
 			this.buttonExit.Name = "buttonExit";
-			this.buttonExit.Size = new System.Drawing.Size(57, QSO_COUNT_COMPETITION);
+			this.buttonExit.Size = new System.Drawing.Size(57, 25);
 			this.buttonExit.TabIndex = 4;
 			this.buttonExit.Text = "     &Exit";
 			this.buttonExit.UseVisualStyleBackColor = true;
@@ -922,7 +922,7 @@ namespace CW_FREAK_NET
 			this.buttonStop.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.buttonStop.Location = new System.Drawing.Point(327, 289);
 			this.buttonStop.Name = "buttonStop";
-			this.buttonStop.Size = new System.Drawing.Size(57, QSO_COUNT_COMPETITION);
+			this.buttonStop.Size = new System.Drawing.Size(57, 25);
 			this.buttonStop.TabIndex = 1;
 			this.buttonStop.Text = "     &Stop";
 			this.buttonStop.UseVisualStyleBackColor = true;
@@ -935,7 +935,7 @@ namespace CW_FREAK_NET
 			this.buttonGo.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.buttonGo.Location = new System.Drawing.Point(263, 289);
 			this.buttonGo.Name = "buttonGo";
-			this.buttonGo.Size = new System.Drawing.Size(57, QSO_COUNT_COMPETITION);
+			this.buttonGo.Size = new System.Drawing.Size(57, 25);
 			this.buttonGo.TabIndex = 2;
 			this.buttonGo.Text = "      &GO";
 			this.buttonGo.UseVisualStyleBackColor = true;
@@ -1054,11 +1054,11 @@ namespace CW_FREAK_NET
 			}
 
 			// Any stored mode other than 1 or 2 selects Competition.
-			if (setting.mode == 1)
+			if (setting.mode == MODE_PRACTICE_A)
 			{
 				radioButtonPracticeA.Checked = true;
 			}
-			else if (setting.mode == 2)
+			else if (setting.mode == MODE_PRACTICE_B)
 			{
 				radioButtonPracticeB.Checked = true;
 			}
@@ -1443,7 +1443,7 @@ namespace CW_FREAK_NET
 			}
 			if(combo > 0)
 			{
-				if(getModeSelect() == 3)
+				if(getModeSelect() == MODE_COMPETITION)
 				{
 					labelScoreCombo.Text = combo.ToString() + " COMBO!!";
 				}
@@ -1485,7 +1485,7 @@ namespace CW_FREAK_NET
 			qso_info1 += wpm.ToString();
 			
 			//Only Competition mode shows score.
-			if((getModeSelect() == 3)&& flag_official)
+			if((getModeSelect() == MODE_COMPETITION)&& flag_official)
 			{
 				qso_info1 = qso_info1.PadRight(32);
 				qso_info1 += qso_score.ToString();
@@ -1515,7 +1515,7 @@ namespace CW_FREAK_NET
 			qso_count++;
 			
 			//Checking sudden death
-			if(getModeSelect() == 3)
+			if(getModeSelect() == MODE_COMPETITION)
 			{
 				// Competition always plays QSO_COUNT_COMPETITION QSOs. After that it continues
 				// only while the sudden-death flag is still set, meaning every answer has been
@@ -2188,10 +2188,8 @@ namespace CW_FREAK_NET
 		/// </summary>
 		private int getWpm()
 		{
-			// In Competition the starting speed is QSO_COUNT_COMPETITION. That constant also means
-			// 25 WPM here and is used as the button height in the designer, so changing it affects
-			// all three.
-			int rc = QSO_COUNT_COMPETITION;
+			// Competition always starts at 25 WPM.
+			int rc = 25;
 			if(getModeSelect() == MODE_PRACTICE_A)
 			{
 				rc = Convert.ToInt32(this.numericUpDownWpmA.Value);
@@ -2202,7 +2200,7 @@ namespace CW_FREAK_NET
 			}
 			else
 			{
-				rc = QSO_COUNT_COMPETITION;
+				rc = 25;
 			}
 			return rc;
 		}
