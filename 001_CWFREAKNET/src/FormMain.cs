@@ -1071,9 +1071,9 @@ namespace CW_FREAK_NET
 			// TextChanged, which already runs it once.
 			checkMyCall();
 
-			numericUpDownWpmA.Value = (decimal)setting.practiceA_speed;
-			numericUpDownWpmB.Value = (decimal)setting.practiceB_speed;
-			numericUpDownMaxQsos.Value = (decimal)setting.practiceB_max_QSOs;
+			numericUpDownWpmA.Value = setting.practiceA_speed;
+			numericUpDownWpmB.Value = setting.practiceB_speed;
+			numericUpDownMaxQsos.Value = setting.practiceB_max_QSOs;
 
 			// Read default callsign data
 			readOfficialCallsignDataList();
@@ -2180,7 +2180,7 @@ namespace CW_FREAK_NET
 		private double getVolume()
 		{
 			// The track bar range 0 to 100 maps to a volume of 0.0 to 1.0.
-			return ((double)this.trackBarVol.Value / 100.0);
+			return (this.trackBarVol.Value / 100.0);
 		}
 		
 		/// <summary>
@@ -2229,7 +2229,6 @@ namespace CW_FREAK_NET
 			int i;
 			int j;
 			
-			makeFolders();
 			makeFolders();
 	
 			if(getModeSelect() == MODE_PRACTICE_A)
@@ -2392,7 +2391,7 @@ namespace CW_FREAK_NET
 			String data;
 			while ((data = sr.ReadLine()) != null)
 			{
-				file_data_list.Add(data.ToString());
+				file_data_list.Add(data);
 			}
 			
 			sr.Close();
@@ -2407,7 +2406,7 @@ namespace CW_FREAK_NET
 				{
 					// A row whose score does not parse is skipped from file_score_list but kept in
 					// file_data_list. After that, the indices of the two lists no longer line up.
-					file_score_list.Add(int.Parse(line_items[1].ToString()));
+					file_score_list.Add(int.Parse(line_items[1]));
 				}
 				catch
 				{
@@ -2984,137 +2983,137 @@ namespace CW_FREAK_NET
  			}
 			
 			//記号入力無効設定
-			if(e.KeyChar == (char)'\r')
+			if(e.KeyChar == '\r')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'\x1b')
+			else if(e.KeyChar == '\x1b')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)' ')
+			else if(e.KeyChar == ' ')
 			{
 				// Space is never part of a callsign. Here it moves the focus to the answer box.
 				e.Handled = true;
 				this.ActiveControl = textBoxInputCall;
 			}
-			else if(e.KeyChar == (char)';')
+			else if(e.KeyChar == ';')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)':')
+			else if(e.KeyChar == ':')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)']')
+			else if(e.KeyChar == ']')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)',')
+			else if(e.KeyChar == ',')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'.')
+			else if(e.KeyChar == '.')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'\\')
+			else if(e.KeyChar == '\\')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'@')
+			else if(e.KeyChar == '@')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'[')
+			else if(e.KeyChar == '[')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'^')
+			else if(e.KeyChar == '^')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'+')
+			else if(e.KeyChar == '+')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'*')
+			else if(e.KeyChar == '*')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'}')
+			else if(e.KeyChar == '}')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'<')
+			else if(e.KeyChar == '<')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'>')
+			else if(e.KeyChar == '>')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'?')
+			else if(e.KeyChar == '?')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'_')
+			else if(e.KeyChar == '_')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'=')
+			else if(e.KeyChar == '=')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'~')
+			else if(e.KeyChar == '~')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'|')
+			else if(e.KeyChar == '|')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'`')
+			else if(e.KeyChar == '`')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'{')
+			else if(e.KeyChar == '{')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'!')
+			else if(e.KeyChar == '!')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'"')
+			else if(e.KeyChar == '"')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'#')
+			else if(e.KeyChar == '#')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'$')
+			else if(e.KeyChar == '$')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'%')
+			else if(e.KeyChar == '%')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'&')
+			else if(e.KeyChar == '&')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'\'')
+			else if(e.KeyChar == '\'')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'(')
+			else if(e.KeyChar == '(')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)')')
+			else if(e.KeyChar == ')')
 			{
 				e.Handled = true;
 			}
@@ -3133,15 +3132,15 @@ namespace CW_FREAK_NET
  			}
 			
 			//記号入力無効設定
-			if(e.KeyChar == (char)'\r')
+			if(e.KeyChar == '\r')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'\x1b')
+			else if(e.KeyChar == '\x1b')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)' ')
+			else if(e.KeyChar == ' ')
 			{
 				// Space in the answer box jumps to the callsign box with its text selected, ready
 				// for replacement.
@@ -3149,127 +3148,127 @@ namespace CW_FREAK_NET
 				this.ActiveControl = textBoxMyCall;
 				textBoxMyCall.SelectAll();
 			}
-			else if(e.KeyChar == (char)';')
+			else if(e.KeyChar == ';')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)':')
+			else if(e.KeyChar == ':')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)']')
+			else if(e.KeyChar == ']')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)',')
+			else if(e.KeyChar == ',')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'.')
+			else if(e.KeyChar == '.')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'\\')
+			else if(e.KeyChar == '\\')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'@')
+			else if(e.KeyChar == '@')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'[')
+			else if(e.KeyChar == '[')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'-')
+			else if(e.KeyChar == '-')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'^')
+			else if(e.KeyChar == '^')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'+')
+			else if(e.KeyChar == '+')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'*')
+			else if(e.KeyChar == '*')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'}')
+			else if(e.KeyChar == '}')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'<')
+			else if(e.KeyChar == '<')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'>')
+			else if(e.KeyChar == '>')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'?')
+			else if(e.KeyChar == '?')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'_')
+			else if(e.KeyChar == '_')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'=')
+			else if(e.KeyChar == '=')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'~')
+			else if(e.KeyChar == '~')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'|')
+			else if(e.KeyChar == '|')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'`')
+			else if(e.KeyChar == '`')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'{')
+			else if(e.KeyChar == '{')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'!')
+			else if(e.KeyChar == '!')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'"')
+			else if(e.KeyChar == '"')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'#')
+			else if(e.KeyChar == '#')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'$')
+			else if(e.KeyChar == '$')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'%')
+			else if(e.KeyChar == '%')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'&')
+			else if(e.KeyChar == '&')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'\'')
+			else if(e.KeyChar == '\'')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)'(')
+			else if(e.KeyChar == '(')
 			{
 				e.Handled = true;
 			}
-			else if(e.KeyChar == (char)')')
+			else if(e.KeyChar == ')')
 			{
 				e.Handled = true;
 			}
@@ -3440,7 +3439,7 @@ namespace CW_FREAK_NET
 		{
 			// The track bar and numeric box update each other. Setting an equal value does not
 			// raise ValueChanged again, so the loop stops.
-			this.numericUpDownWpmA.Value = (decimal)this.trackBarWpmA.Value;
+			this.numericUpDownWpmA.Value = this.trackBarWpmA.Value;
 		}
 
 		private void numericUpDownWpmA_ValueChanged(object sender, System.EventArgs e)

@@ -117,13 +117,11 @@ namespace CW_FREAK_NET
 			extracted_callsign_list.Clear();
 			received_string_buf = "";
 
-			DateTime dt;
-			dt = new DateTime();
-			dt = DateTime.UtcNow;
+			DateTime dt = DateTime.UtcNow;
 
 			if (type == "M")
 			{
-				this.labelMonthTitle.Text = "Ranking of this Month (" + getMonthString(int.Parse(dt.Month.ToString())) + " " + dt.Year.ToString() + ")";
+				this.labelMonthTitle.Text = "Ranking of this Month (" + getMonthString(dt.Month) + " " + dt.Year.ToString() + ")";
 				this.labelMonthEntryCount.Text = "0 Entry";
 			}
 			else if (type == "Y")
