@@ -189,7 +189,7 @@ namespace CW_FREAK_NET
             this.ShowInTaskbar = false;
             this.Text = "Graph";
             this.Activated += new System.EventHandler(this.FormGraph_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormLocalScore_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormGraph_FormClosed);
             this.Load += new System.EventHandler(this.FormGraph_Load);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FormGraph_KeyPress);
             this.ResumeLayout(false);

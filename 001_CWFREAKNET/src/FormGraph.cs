@@ -321,7 +321,7 @@ namespace CW_FREAK_NET
         }
 
 
-        private void FormLocalScore_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormGraph_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
 

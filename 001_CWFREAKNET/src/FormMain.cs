@@ -135,9 +135,9 @@ namespace CW_FREAK_NET
 		private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
 		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
-		private System.Windows.Forms.ToolStripSeparator communicationRoomToolStripMenuItem;
+		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
 		private System.Windows.Forms.ToolStripMenuItem communicationRoomJAToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem communicationRoomToolStripMenuItem1;
+		private System.Windows.Forms.ToolStripMenuItem communicationRoomToolStripMenuItem;
 		private System.Windows.Forms.Label labelScorePst_;
 		private System.Windows.Forms.GroupBox groupBoxPracticeA;
 		private System.Windows.Forms.GroupBox groupBoxPracticeB;
@@ -207,9 +207,9 @@ namespace CW_FREAK_NET
 			this.networkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.sendScoreToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.networkRankingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.communicationRoomToolStripMenuItem = new System.Windows.Forms.ToolStripSeparator();
+			this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
 			this.communicationRoomJAToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.communicationRoomToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.communicationRoomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.localToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.GraphToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.dataListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -404,9 +404,9 @@ namespace CW_FREAK_NET
 			this.networkToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 																											this.sendScoreToolStripMenuItem,
 																											this.networkRankingToolStripMenuItem,
-																											this.communicationRoomToolStripMenuItem,
+																											this.toolStripMenuItem4,
 																											this.communicationRoomJAToolStripMenuItem,
-																											this.communicationRoomToolStripMenuItem1});
+																											this.communicationRoomToolStripMenuItem});
 			this.networkToolStripMenuItem.Name = "networkToolStripMenuItem";
 			this.networkToolStripMenuItem.Size = new System.Drawing.Size(64, 20);
 			this.networkToolStripMenuItem.Text = "&Network";
@@ -425,24 +425,24 @@ namespace CW_FREAK_NET
 			this.networkRankingToolStripMenuItem.Text = "&Network Ranking";
 			this.networkRankingToolStripMenuItem.Click += new System.EventHandler(this.networkRankingToolStripMenuItem_Click);
 			// 
-			// communicationRoomToolStripMenuItem
+			// toolStripMenuItem4
 			// 
-			this.communicationRoomToolStripMenuItem.Name = "communicationRoomToolStripMenuItem";
-			this.communicationRoomToolStripMenuItem.Size = new System.Drawing.Size(217, 6);
+			this.toolStripMenuItem4.Name = "toolStripMenuItem4";
+			this.toolStripMenuItem4.Size = new System.Drawing.Size(217, 6);
 			// 
 			// communicationRoomJAToolStripMenuItem
 			// 
 			this.communicationRoomJAToolStripMenuItem.Name = "communicationRoomJAToolStripMenuItem";
 			this.communicationRoomJAToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
 			this.communicationRoomJAToolStripMenuItem.Text = "Communication Room(&JA)";
-			this.communicationRoomJAToolStripMenuItem.Click += new System.EventHandler(this.communicationRoomJAToolStripMenuItem_Click_1);
+			this.communicationRoomJAToolStripMenuItem.Click += new System.EventHandler(this.communicationRoomJAToolStripMenuItem_Click);
 			// 
-			// communicationRoomToolStripMenuItem1
+			// communicationRoomToolStripMenuItem
 			// 
-			this.communicationRoomToolStripMenuItem1.Name = "communicationRoomToolStripMenuItem1";
-			this.communicationRoomToolStripMenuItem1.Size = new System.Drawing.Size(220, 22);
-			this.communicationRoomToolStripMenuItem1.Text = "&Communication Room";
-			this.communicationRoomToolStripMenuItem1.Click += new System.EventHandler(this.communicationRoomToolStripMenuItem1_Click);
+			this.communicationRoomToolStripMenuItem.Name = "communicationRoomToolStripMenuItem";
+			this.communicationRoomToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+			this.communicationRoomToolStripMenuItem.Text = "&Communication Room";
+			this.communicationRoomToolStripMenuItem.Click += new System.EventHandler(this.communicationRoomToolStripMenuItem_Click);
 			// 
 			// localToolStripMenuItem
 			// 
@@ -3290,13 +3290,13 @@ namespace CW_FREAK_NET
 			form_about.ShowDialog();
 		}
 
-		private void communicationRoomJAToolStripMenuItem_Click_1(object sender, System.EventArgs e)
+		private void communicationRoomJAToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			form_commnication_room_ja.form_main = this;
 			form_commnication_room_ja.ShowDialog();
 		}
 
-		private void communicationRoomToolStripMenuItem1_Click(object sender, System.EventArgs e)
+		private void communicationRoomToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			form_commnication_room.form_main = this;
 			form_commnication_room.ShowDialog();

@@ -168,7 +168,7 @@ namespace CwFreak.Tests
                 room = UI.Get<ListBox>(dialog, "listBoxMessages").Items.Cast<object>().ToArray();
                 dialog.Close();
             }, Loaded);
-            UI.Menu(form, "communicationRoomToolStripMenuItem1");
+            UI.Menu(form, "communicationRoomToolStripMenuItem");
 
             Assert.EndsWith(call.PadRight(14) + message, (string)ja_room[0]);
             Assert.DoesNotContain(room, line => ((string)line).Contains(message));
