@@ -2635,9 +2635,8 @@ namespace CW_FREAK_NET
 
 			datetime = this.getDatetimeUtc();
 			
-			// At load time this runs before initCwFreak has set callsign? No: the constructor runs
-			// initCwFreak first, so callsign is set by checkMyCall. An empty callsign skips all
-			// checks.
+			// The constructor runs initCwFreak first, so callsign is already set by checkMyCall. An
+			// empty callsign skips all checks.
 			if(callsign != "")
 			{
 				if(!Directory.Exists(".\\score\\"))
